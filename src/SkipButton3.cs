@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Fungus;
+
+public class SkipButton3 : MonoBehaviour
+{
+    public Flowchart flowchart;
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void PressSkip3()
+    {  
+        gameObject.SetActive(false);
+
+        //②Flowchartに対して、Explain3ブロックを実行するように命令する。
+        flowchart.StopAllBlocks();
+        flowchart.ExecuteBlock("Explain3");
+    }
+}
