@@ -24,10 +24,10 @@ public class BulletMove5 : MonoBehaviour {
     void Update() {
         Vector3 direction = (targetObject.transform.position - transform.position).normalized;
         float velocityX = direction.x * speed;
-        float velocityZ = direction.y * speed;
+        float velocityY = direction.y * speed;
         rb = GetComponent<Rigidbody2D>();
         rb.constraints = RigidbodyConstraints2D.FreezeRotation;
-        rb.velocity = new Vector2(velocityX, velocityZ);
+        rb.velocity = new Vector2(velocityX, velocityY);
 
         Vector2 tmpPos = transform.position;
         tmpPos.y = Mathf.Sin(Time.realtimeSinceStartup * 5f) * 2 + 0.25f;
