@@ -3,7 +3,7 @@ using UnityEngine;
 public class EnemyJet1 : MonoBehaviour
 {
     //分解 = (x, y, z)
-    Vector3 vec1 = new Vector3(-1, -0.4f, 0);
+    Vector3 direction = new Vector3(-1, -0.4f, 0);
     public int enemyscore;
     private EnemyFunc enemyfunc;
     float speed2;
@@ -25,7 +25,7 @@ public class EnemyJet1 : MonoBehaviour
         if (transform.position.x <= 9.5f)
         {
             speed2 = 10;
-            transform.Translate(vec1 * speed2 * Time.deltaTime);
+            transform.Translate(direction * speed2 * Time.deltaTime);
         }
     }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class EnemyJet2 : MonoBehaviour
 {
     //分解 = (x, y, z)
-    Vector3 vec1 = new Vector3(-1, 0.4f, 0);
+    Vector3 direction = new Vector3(-1, 0.4f, 0);
     public int enemyscore;
     private EnemyFunc enemyfunc;
 
@@ -26,7 +26,7 @@ public class EnemyJet2 : MonoBehaviour
         if (transform.position.x <= 9.5f)
         {
             speed2 = 10;
-            transform.Translate(vec1 * speed2 * Time.deltaTime);
+            transform.Translate(direction * speed2 * Time.deltaTime);
         }
     }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class EnemyJet5 : MonoBehaviour
 {
     //分解 = (x, y, z)
-    Vector3 vec1 = new Vector3(-1, -0.3f, 0);
+    Vector3 direction = new Vector3(-1, -0.3f, 0);
     public int enemyscore;
     private EnemyFunc enemyfunc;
 
@@ -33,7 +33,7 @@ public class EnemyJet5 : MonoBehaviour
         if (transform.position.x <= 4f)
         {
             speed2 = 10;
-            transform.Translate(vec1 * speed2 * Time.deltaTime);
+            transform.Translate(direction * speed2 * Time.deltaTime);
         }
     }
 
