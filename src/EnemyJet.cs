@@ -12,7 +12,7 @@ public class EnemyJet : MonoBehaviour
     public float firstspeed;
     public float lastspeed;
     public int shottimes;//shotdelayの何倍打つか
-    int j = 0;//何発中か
+    int shotCount = 0;//何発中か
     public int enemyscore;
     private EnemyFunc enemyfunc;
 
@@ -77,7 +77,7 @@ public class EnemyJet : MonoBehaviour
         enemyfunc = GetComponent<EnemyFunc>();
         while (true)
         {
-            j++;
+            shotCount++;
             for (int i = 0; i < transform.childCount; i++)
             {
                 //Shot元
@@ -85,7 +85,7 @@ public class EnemyJet : MonoBehaviour
                 enemyfunc.Shot(myGunChild);
             }
             Debug.Log("IN");
-            if (j == shottimes)
+            if (shotCount == shottimes)
             {
                 Debug.Log("ININ");
                 yield return new WaitForSeconds(1);
