@@ -21,7 +21,7 @@ public class SkipButton : MonoBehaviour
     {  
         gameObject.SetActive(false);
 
-        //②Flowchartに対して、Explain1ブロックを実行するように命令する。
+        //Flowchartに対して、Explain1ブロックを実行するように命令する。
         flowchart.StopAllBlocks();
         flowchart.ExecuteBlock("Explain1");
     }

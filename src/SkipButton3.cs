@@ -21,7 +21,7 @@ public class SkipButton3 : MonoBehaviour
     {  
         gameObject.SetActive(false);
 
-        //②Flowchartに対して、Explain3ブロックを実行するように命令する。
+        //Flowchartに対して、Explain3ブロックを実行するように命令する。
         flowchart.StopAllBlocks();
         flowchart.ExecuteBlock("Explain3");
     }
